@@ -1,0 +1,81 @@
+using OpenTK;                   // GL-Elemente
+using OpenTK.Graphics.OpenGL;
+
+namespace ValreNex
+{
+    /// <summary>
+    /// Straight prism from z = 0 to H over four corner points. The points are taken in the order
+    /// given and must form a simple quadrilateral.
+    /// </summary>
+    public class MAParallelopipe : MAShape
+    {
+        public double height;
+        public double H
+        {
+            get { return height; }
+            set { height = value; }
+        }
+        public double x1, y1, x2, y2, x3, y3, x4, y4;
+        public MAParallelopipe()
+        {
+        }
+        public MAParallelopipe(double _x1, double _y1, double _x2, double _y2, double _x3, double _y3, double _x4, double _y4,double _height)
+        {
+            x1 = _x1;
+            x2 = _x2;
+            x3 = _x3;
+            x4 = _x4;
+            y1 = _y1;
+            y2 = _y2;
+            y3 = _y3;
+            y4 = _y4;
+
+            // Assigned through the H property, which writes height.
+            H = _height;
+        }
+
+        public override void Draw()
+        {
+            GL.Begin(PrimitiveType.Quads);
+            // Normals are fixed values rather than computed from the corners, so lighting does not
+            // follow the actual face orientation.
+            GL.Normal3(1.0f, 1.0f, 1.0f);
+            GL.Vertex3(x1, y1, H);
+            GL.Vertex3(x2, y2, H);
+            GL.Vertex3(x3, y3, H);
+            GL.Vertex3(x4, y4, H);
+
+            // This normal stays in effect for the bottom face and all four side walls.
+            GL.Normal3(-1.0f, 1.0f, 1.0f);
+            GL.Vertex3(x1, y1, 0.0);
+            GL.Vertex3(x2, y2, 0.0);
+            GL.Vertex3(x3, y3, 0.0);
+            GL.Vertex3(x4, y4,0.0);
+
+            // Each side wall joins corner k to k + 1 and wraps 4 to 1, so the corner order sets
+            // the wall layout.
+            GL.Vertex3(x1, y1, 0.0);
+            GL.Vertex3(x2, y2, 0.0);
+            GL.Vertex3(x2, y2, H);
+            GL.Vertex3(x1, y1, H);
+
+            GL.Vertex3(x2, y2, 0.0);
+            GL.Vertex3(x3, y3, 0.0);
+            GL.Vertex3(x3, y3, H);
+            GL.Vertex3(x2, y2, H);
+
+            GL.Vertex3(x3, y3, 0.0);
+            GL.Vertex3(x4, y4, 0.0);
+            GL.Vertex3(x4, y4, H);
+            GL.Vertex3(x3, y3, H);
+
+            GL.Vertex3(x4, y4, 0.0);
+            GL.Vertex3(x1, y1, 0.0);
+            GL.Vertex3(x1, y1, H);
+            GL.Vertex3(x4, y4, H);
+
+            GL.End();
+        }
+
+    }
+}
