@@ -21,19 +21,6 @@ namespace ValreNex
 
         public MADisk()
         {
-            vertices = new List<Vector3>();
-
-            for (double j = 0; j < segments; j++)
-            {
-                // Dividing by segments - 1 makes the last ring point land at 2π, repeating the
-                // first, so the strip closes without wrapping indices.
-                double theta = j / (segments - 1) * 2 * Math.PI;
-                // Radii are still zero here because field setters run after the constructor, so
-                // every vertex sits at the origin unless the lists are rebuilt.
-                vertices.Add(new Vector3() { X = (float)(innerRadius * Math.Cos(theta)), Z = (float)(innerRadius * Math.Sin(theta)) });
-                vertices.Add(new Vector3() { X = (float)(outerRadius * Math.Cos(theta)), Z = (float)(outerRadius * Math.Sin(theta)) });
-            }
-
             indices = new List<int>();
             // Each step joins inner/outer pair i with the next pair as two triangles; stopping at
             // segments*2 - 2 keeps i + 3 inside the 128 vertices.
@@ -71,6 +58,18 @@ namespace ValreNex
 
         public override void Draw()
         {
+            // The ring is built here, from the radii as they are now, since they are set after
+            // the constructor.
+            vertices = new List<Vector3>();
+
+            for (double j = 0; j < segments; j++)
+            {
+                // Dividing by segments - 1 makes the last ring point land at 2π, repeating the
+                // first, so the strip closes without wrapping indices.
+                double theta = j / (segments - 1) * 2 * Math.PI;
+                vertices.Add(new Vector3() { X = (float)(innerRadius * Math.Cos(theta)), Z = (float)(innerRadius * Math.Sin(theta)) });
+                vertices.Add(new Vector3() { X = (float)(outerRadius * Math.Cos(theta)), Z = (float)(outerRadius * Math.Sin(theta)) });
+            }
 
             GL.Begin(PrimitiveType.Triangles);
             int x = 0;
