@@ -50,9 +50,9 @@ class Program
                 Matrix4d projection = Matrix4d.CreatePerspectiveFieldOfView(Math.PI / 4, window.Width / (double)window.Height, 10, 1000);
                 GL.LoadMatrix(ref projection);
                 GL.MatrixMode(MatrixMode.Modelview);
-                Matrix4d view = Matrix4d.LookAt(0, -250, 200, 0, 0, 0, 0, 0, 1);
+                Matrix4d view = Matrix4d.LookAt(0, -220, 180, 0, 0, 0, 0, 0, 1);
                 GL.LoadMatrix(ref view);
-                GL.Light(LightName.Light0, LightParameter.Position, new float[] { 100, -200, 300, 0 });
+                GL.Light(LightName.Light0, LightParameter.Position, new float[] { 100, -100, 300, 0 });
 
                 GL.Disable(EnableCap.Lighting);
                 GL.PushMatrix();
