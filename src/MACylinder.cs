@@ -106,11 +106,14 @@ namespace ValreNex
                 if (x == 0)
                 {
                     // Face normal from the two edges of the completed triangle; its length scales
-                    // with the triangle size and it is not normalised.
+                    // with the triangle size and it is not normalised. It is set before the
+                    // triangle's three vertices are sent.
                     GL.Normal3(Vector3.Cross(tempVertex[1] - tempVertex[0], tempVertex[2] - tempVertex[1]));
+                    GL.Vertex3(tempVertex[0]);
+                    GL.Vertex3(tempVertex[1]);
+                    GL.Vertex3(tempVertex[2]);
                     x = 0;
                 }
-                GL.Vertex3(vertices[i]);
             }
             GL.End();
             GL.PopMatrix();

@@ -95,12 +95,14 @@ namespace ValreNex
                 tri[count] = vertices[i];
                 if (++count >= 3)
                 {
-                    // The normal is set after the first vertex of each triangle, so it applies
-                    // from the next triangle on. tri is filled but never read.
-                    GL.Normal3(1.0f, 1.0f, 1.0f);
+                    // Face normal from the two edges of the completed triangle, as in MACylinder,
+                    // set before the triangle's three vertices are sent.
+                    GL.Normal3(Vector3.Cross(tri[1] - tri[0], tri[2] - tri[1]));
+                    GL.Vertex3(tri[0]);
+                    GL.Vertex3(tri[1]);
+                    GL.Vertex3(tri[2]);
                     count = 0;
                 }
-                GL.Vertex3(vertices[i]);
             }
             GL.End();
         }

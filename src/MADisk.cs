@@ -80,11 +80,13 @@ namespace ValreNex
                 x = (x + 1) % 3;
                 if (x == 0)
                 {
-                    // One constant normal for the whole disk; it is not a unit vector and depends
-                    // on GL normalisation to light correctly.
-                    GL.Normal3(1.0, 1.0, 1.0);
+                    // One constant normal for the whole disk, the normal of its XZ plane, set
+                    // before the triangle's three vertices are sent.
+                    GL.Normal3(0.0, 1.0, 0.0);
+                    GL.Vertex3(tempVertex[0]);
+                    GL.Vertex3(tempVertex[1]);
+                    GL.Vertex3(tempVertex[2]);
                 }
-                GL.Vertex3(vertices[i]);
             }
             GL.End();
         }

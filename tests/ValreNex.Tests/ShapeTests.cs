@@ -58,6 +58,28 @@ namespace ValreNex.Tests
             Assert.InRange(area, expected * (1 - fraction), expected * (1 + fraction));
         }
 
+        /// <summary>
+        /// Draws lit by one directional light and checks that the three vertices of each triangle
+        /// came out in one colour, that is, took the same normal.
+        /// </summary>
+        static void AssertOneNormalPerTriangle(Action draw)
+        {
+            var polygons = Polygons(() =>
+            {
+                GL.Enable(EnableCap.Lighting);
+                GL.Enable(EnableCap.Light0);
+                GL.Enable(EnableCap.Normalize);
+                GL.Light(LightName.Light0, LightParameter.Position, new float[] { 1, 2, 3, 0 });
+                // A normal that no face of the shapes has, left current as a caller might.
+                GL.Normal3(0.0, 0.0, -1.0);
+                draw();
+                GL.Disable(EnableCap.Normalize);
+                GL.Disable(EnableCap.Light0);
+                GL.Disable(EnableCap.Lighting);
+            });
+            Assert.All(polygons, p => Assert.All(p.Colors, c => Assert.True((c - p.Colors[0]).Length < Tolerance)));
+        }
+
         #endregion
 
         [Fact]
@@ -143,6 +165,7 @@ namespace ValreNex.Tests
             Assert.All(Points(polygons), v => Assert.True((Near(0, v.Z) || Near(20, v.Z))
                 && (Near(10, RadiusXY(v)) || Near(0, RadiusXY(v)))));
             AssertArea(2 * Math.PI * 10 * 20 + 2 * Math.PI * 10 * 10, polygons, 0.02);
+            AssertOneNormalPerTriangle(new MACylinder(10, 20).Draw);
         }
 
         [Fact]
@@ -153,6 +176,7 @@ namespace ValreNex.Tests
             Assert.All(Points(polygons), v => Assert.True((Near(0, v.Z) || Near(20, v.Z))
                 && (Near(5, RadiusXY(v)) || Near(10, RadiusXY(v)))));
             AssertArea(2 * Math.PI * (5 + 10) * 20 + 2 * Math.PI * (10 * 10 - 5 * 5), polygons, 0.02);
+            AssertOneNormalPerTriangle(new MACylinderShell(5, 10, 20).Draw);
         }
 
         [Fact]
@@ -167,6 +191,7 @@ namespace ValreNex.Tests
             Assert.Contains(points, v => Near(5, RadiusXZ(v)));
             Assert.Contains(points, v => Near(10, RadiusXZ(v)));
             AssertArea(Math.PI * (10 * 10 - 5 * 5), polygons, 0.02);
+            AssertOneNormalPerTriangle(new MADisk { InnerRadius = 5, OuterRadius = 10 }.Draw);
         }
 
         [Fact]
