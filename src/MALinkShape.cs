@@ -29,8 +29,7 @@ namespace ValreNex
         public override void Draw()
         {
             GL.PushMatrix();
-            // One QuadStrip chains all six faces, so consecutive groups also make connecting quads
-            // between faces.
+            // Each face is a QuadStrip of its own, so no quads join one face to the next.
             GL.Begin(PrimitiveType.QuadStrip);
             GL.Normal3(0.0, 0.0, -1.0);
             GL.Vertex3(-8, 0, -5);
@@ -38,18 +37,24 @@ namespace ValreNex
             GL.Vertex3(-8, length, -5);
             GL.Vertex3(8, length, -5);
 
+            GL.End();
+            GL.Begin(PrimitiveType.QuadStrip);
             GL.Normal3(0.0, 0.0, 1.0);
             GL.Vertex3(-8, 0, 5);
             GL.Vertex3(8, 0, 5);
             GL.Vertex3(-8, length, 5);
             GL.Vertex3(8, length, 5);
 
+            GL.End();
+            GL.Begin(PrimitiveType.QuadStrip);
             GL.Normal3(0.0, -1.0, 0.0);
             GL.Vertex3(-8, 0, -5);
             GL.Vertex3(8, 0, -5);
             GL.Vertex3(-8, 0, 5);
             GL.Vertex3(8, 0, 5);
 
+            GL.End();
+            GL.Begin(PrimitiveType.QuadStrip);
             GL.Normal3(0.0, 1.0, 0.0);
             GL.Vertex3(-8, length, -5);
             GL.Vertex3(8, length, -5);
@@ -57,13 +62,17 @@ namespace ValreNex
             GL.Vertex3(8, length, 5);
 
 
+            GL.End();
+            GL.Begin(PrimitiveType.QuadStrip);
             GL.Normal3(-1.0, 0.0, 0.0);
             GL.Vertex3(-8, 0, 5);
             GL.Vertex3(-8, 0, -5);
             GL.Vertex3(-8, length, 5);
             GL.Vertex3(-8, length, -5);
 
-            GL.Normal3(-1.0, 0.0, 0.0);
+            GL.End();
+            GL.Begin(PrimitiveType.QuadStrip);
+            GL.Normal3(1.0, 0.0, 0.0);
             GL.Vertex3(8, 0, 5);
             GL.Vertex3(8, 0, -5);
             GL.Vertex3(8, length, 5);

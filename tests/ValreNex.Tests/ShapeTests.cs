@@ -216,6 +216,9 @@ namespace ValreNex.Tests
             // Every vertex lies on a face at z = ±5, on an end circle of radius 8 around a pin.
             Assert.All(points, v => Assert.True(Near(5, Math.Abs(v.Z))
                 && (Near(8, RadiusXY(v)) || Near(8, RadiusXY(v - 50 * Vector3.UnitY)))));
+            // The box's six faces, the two round walls around the pins and their four end discs.
+            AssertArea(2 * (16 * 50 + 16 * 10 + 10 * 50) + 2 * 2 * Math.PI * 8 * 10 + 4 * Math.PI * 8 * 8,
+                Polygons(new MALinkShape(50).Draw), 0.02);
         }
 
         [Fact]
