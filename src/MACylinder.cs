@@ -53,21 +53,21 @@ namespace ValreNex
             for (int i = 0; i < slices - 1; i++)
             {
 
-                indices.Add(i + 1);
-                indices.Add(slices * 2);
                 indices.Add(i);
+                indices.Add(slices * 2);
+                indices.Add(i + 1);
 
                 indices.Add(i);
-                indices.Add(i + slices);
                 indices.Add(i + slices + 1);
+                indices.Add(i + slices);
 
                 indices.Add(i + slices + 1);
                 indices.Add(slices * 2 + 1);
                 indices.Add(i + slices);
 
                 indices.Add(i + slices + 1);
-                indices.Add(i + 1);
                 indices.Add(i);
+                indices.Add(i + 1);
             }
 
         }

@@ -50,11 +50,11 @@ namespace ValreNex
                 // Six indices per quad, joining this ring to the next: inner wall, top face, outer
                 // wall, bottom face.
                 indices.Add(i);
+                indices.Add(i + 5);
                 indices.Add(i + 4);
                 indices.Add(i + 5);
-                indices.Add(i + 5);
-                indices.Add(i + 1);
                 indices.Add(i);
+                indices.Add(i + 1);
 
                 indices.Add(i + 5);
                 indices.Add(i + 1);
@@ -71,11 +71,11 @@ namespace ValreNex
                 indices.Add(i + 2);
 
                 indices.Add(i + 7);
+                indices.Add(i);
                 indices.Add(i + 4);
                 indices.Add(i);
-                indices.Add(i);
-                indices.Add(i + 3);
                 indices.Add(i + 7);
+                indices.Add(i + 3);
             }
 
         }

@@ -82,7 +82,7 @@ namespace ValreNex
                 {
                     // One constant normal for the whole disk, the normal of its XZ plane, set
                     // before the triangle's three vertices are sent.
-                    GL.Normal3(0.0, 1.0, 0.0);
+                    GL.Normal3(0.0, -1.0, 0.0);
                     GL.Vertex3(tempVertex[0]);
                     GL.Vertex3(tempVertex[1]);
                     GL.Vertex3(tempVertex[2]);

@@ -59,17 +59,19 @@ namespace ValreNex.Tests
         }
 
         /// <summary>
-        /// Draws lit by one directional light and checks that the three vertices of each triangle
-        /// came out in one colour, that is, took the same normal.
+        /// Draws lit by one directional light, with the ambient 0.2 of GL's light model and the
+        /// diffuse 0.8 of its default material. Checks that each vertex came out lit as its face
+        /// would be with the unit normal that points to the side given by outside.
         /// </summary>
-        static void AssertOneNormalPerTriangle(Action draw)
+        static void AssertLitFromOutside(Action draw, Func<Vector3, Vector3> outside)
         {
+            var light = new Vector3(1, 2, 3);
             var polygons = Polygons(() =>
             {
                 GL.Enable(EnableCap.Lighting);
                 GL.Enable(EnableCap.Light0);
                 GL.Enable(EnableCap.Normalize);
-                GL.Light(LightName.Light0, LightParameter.Position, new float[] { 1, 2, 3, 0 });
+                GL.Light(LightName.Light0, LightParameter.Position, new Vector4(light, 0));
                 // A normal that no face of the shapes has, left current as a caller might.
                 GL.Normal3(0.0, 0.0, -1.0);
                 draw();
@@ -77,7 +79,13 @@ namespace ValreNex.Tests
                 GL.Disable(EnableCap.Light0);
                 GL.Disable(EnableCap.Lighting);
             });
-            Assert.All(polygons, p => Assert.All(p.Colors, c => Assert.True((c - p.Colors[0]).Length < Tolerance)));
+            Assert.All(polygons.Where(p => p.Points.Length == 3), p =>
+            {
+                var normal = Vector3.Cross(p.Points[1] - p.Points[0], p.Points[2] - p.Points[0]).Normalized();
+                normal *= Math.Sign(Vector3.Dot(normal, outside((p.Points[0] + p.Points[1] + p.Points[2]) / 3)));
+                float lit = 0.2f * 0.2f + 0.8f * Math.Max(0, Vector3.Dot(normal, light.Normalized()));
+                Assert.All(p.Colors, c => Assert.Equal(lit, c.X, Tolerance));
+            });
         }
 
         #endregion
@@ -165,7 +173,7 @@ namespace ValreNex.Tests
             Assert.All(Points(polygons), v => Assert.True((Near(0, v.Z) || Near(20, v.Z))
                 && (Near(10, RadiusXY(v)) || Near(0, RadiusXY(v)))));
             AssertArea(2 * Math.PI * 10 * 20 + 2 * Math.PI * 10 * 10, polygons, 0.02);
-            AssertOneNormalPerTriangle(new MACylinder(10, 20).Draw);
+            AssertLitFromOutside(new MACylinder(10, 20).Draw, v => v - new Vector3(0, 0, 10));
         }
 
         [Fact]
@@ -176,7 +184,9 @@ namespace ValreNex.Tests
             Assert.All(Points(polygons), v => Assert.True((Near(0, v.Z) || Near(20, v.Z))
                 && (Near(5, RadiusXY(v)) || Near(10, RadiusXY(v)))));
             AssertArea(2 * Math.PI * (5 + 10) * 20 + 2 * Math.PI * (10 * 10 - 5 * 5), polygons, 0.02);
-            AssertOneNormalPerTriangle(new MACylinderShell(5, 10, 20).Draw);
+            // The inner wall looks in to the axis, the outer wall away from it.
+            AssertLitFromOutside(new MACylinderShell(5, 10, 20).Draw,
+                v => new Vector3(v.X, v.Y, 0) * (RadiusXY(v) < 7.5 ? -1 : 1) + (v.Z - 10) * Vector3.UnitZ);
         }
 
         [Fact]
@@ -191,7 +201,7 @@ namespace ValreNex.Tests
             Assert.Contains(points, v => Near(5, RadiusXZ(v)));
             Assert.Contains(points, v => Near(10, RadiusXZ(v)));
             AssertArea(Math.PI * (10 * 10 - 5 * 5), polygons, 0.02);
-            AssertOneNormalPerTriangle(new MADisk { InnerRadius = 5, OuterRadius = 10 }.Draw);
+            AssertLitFromOutside(new MADisk { InnerRadius = 5, OuterRadius = 10 }.Draw, v => -Vector3.UnitY);
         }
 
         [Fact]
