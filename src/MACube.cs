@@ -66,7 +66,7 @@ namespace ValreNex
             GL.Begin(PrimitiveType.Quads);
 
             //Crtice
-            GL.Normal3(1, 0, 0);
+            GL.Normal3(1.0, 0.0, 0.0);
             // The box base lies at z = 0 and its top at z = height, so it stands on the XY plane
             // rather than being centred.
             GL.Vertex3(lengthMax, widthMax, 0);
@@ -74,31 +74,31 @@ namespace ValreNex
             GL.Vertex3(lengthMax, -widthMax, height);
             GL.Vertex3(lengthMax, -widthMax, 0);
 
-            GL.Normal3(0, 1, 0);
+            GL.Normal3(0.0, 1.0, 0.0);
             GL.Vertex3(lengthMax, widthMax, 0);
             GL.Vertex3(lengthMax, widthMax, height);
             GL.Vertex3(-lengthMax, widthMax, height);
             GL.Vertex3(-lengthMax, widthMax, 0);
 
-            GL.Normal3(-1, 0, 0);
+            GL.Normal3(-1.0, 0.0, 0.0);
             GL.Vertex3(-lengthMax, widthMax, 0);
             GL.Vertex3(-lengthMax, widthMax, height);
             GL.Vertex3(-lengthMax, -widthMax, height);
             GL.Vertex3(-lengthMax, -widthMax, 0);
 
-            GL.Normal3(0, -1, 0);
+            GL.Normal3(0.0, -1.0, 0.0);
             GL.Vertex3(lengthMax, -widthMax, 0);
             GL.Vertex3(lengthMax, -widthMax, height);
             GL.Vertex3(-lengthMax, -widthMax, height);
             GL.Vertex3(-lengthMax, -widthMax, 0);
 
-            GL.Normal3(0, 0, 1);
+            GL.Normal3(0.0, 0.0, 1.0);
             GL.Vertex3(lengthMax, widthMax, height);
             GL.Vertex3(lengthMax, -widthMax, height);
             GL.Vertex3(-lengthMax, -widthMax, height);
             GL.Vertex3(-lengthMax, widthMax, height);
 
-            GL.Normal3(0, 0, -1);
+            GL.Normal3(0.0, 0.0, -1.0);
             GL.Vertex3(lengthMax, widthMax, 0);
  		    GL.Vertex3(lengthMax, -widthMax, 0);
  		    GL.Vertex3(-lengthMax, -widthMax, 0);

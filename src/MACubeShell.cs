@@ -58,80 +58,78 @@ namespace ValreNex
             GL.Begin(PrimitiveType.Quads);
 
             //Leva strana kocke
-            GL.Normal3(-1, 0, 0);
+            GL.Normal3(-1.0, 0.0, 0.0);
             GL.Vertex3(lengthMin, widthMin, 0);
             GL.Vertex3(lengthMin, widthMin, height);
             GL.Vertex3(lengthMin, -widthMin, height);
             GL.Vertex3(lengthMin, -widthMin, 0);
 
-            // These diagonal normals are not unit length and are not axis-aligned with their
-            // faces, so lit shading of these walls depends on GL normalisation.
-            GL.Normal3(1, -1, 0);
+            GL.Normal3(0.0, -1.0, 0.0);
             GL.Vertex3(lengthMin, widthMin, 0);
             GL.Vertex3(lengthMin, widthMin, height);
             GL.Vertex3(-lengthMin, widthMin, height);
             GL.Vertex3(-lengthMin, widthMin, 0);
 
-            GL.Normal3(1, 0, 0);
+            GL.Normal3(1.0, 0.0, 0.0);
             GL.Vertex3(-lengthMin, widthMin, 0);
             GL.Vertex3(-lengthMin, widthMin, height);
             GL.Vertex3(-lengthMin, -widthMin, height);
             GL.Vertex3(-lengthMin, -widthMin, 0);
 
-            GL.Normal3(1, 1, 0);
+            GL.Normal3(0.0, 1.0, 0.0);
             GL.Vertex3(lengthMin, -widthMin, 0);
             GL.Vertex3(lengthMin, -widthMin, height);
             GL.Vertex3(-lengthMin, -widthMin, height);
             GL.Vertex3(-lengthMin, -widthMin, 0);
             
             //Desna strana kocke
-            GL.Normal3(1, 0, 0);
+            GL.Normal3(1.0, 0.0, 0.0);
             GL.Vertex3(lengthMax, widthMax, 0);
             GL.Vertex3(lengthMax, widthMax, height);
             GL.Vertex3(lengthMax, -widthMax, height);
             GL.Vertex3(lengthMax, -widthMax, 0);
 
-            GL.Normal3(1, 1, 0);
+            GL.Normal3(0.0, 1.0, 0.0);
             GL.Vertex3(lengthMax, widthMax, 0);
             GL.Vertex3(lengthMax, widthMax, height);
             GL.Vertex3(-lengthMax, widthMax, height);
             GL.Vertex3(-lengthMax, widthMax, 0);
 
-            GL.Normal3(-1, 0, 0);
+            GL.Normal3(-1.0, 0.0, 0.0);
             GL.Vertex3(-lengthMax, widthMax, 0);
             GL.Vertex3(-lengthMax, widthMax, height);
             GL.Vertex3(-lengthMax, -widthMax, height);
             GL.Vertex3(-lengthMax, -widthMax, 0);
 
-            GL.Normal3(-1, 1, 0);
+            GL.Normal3(0.0, -1.0, 0.0);
             GL.Vertex3(lengthMax, -widthMax, 0);
             GL.Vertex3(lengthMax, -widthMax, height);
             GL.Vertex3(-lengthMax, -widthMax, height);
             GL.Vertex3(-lengthMax, -widthMax, 0);
             
             //Prednja strana
-            GL.Normal3(0, 0, 1);
+            GL.Normal3(0.0, 0.0, -1.0);
             GL.Vertex3(lengthMax, widthMax, 0);
             GL.Vertex3(lengthMin, widthMax, 0);
             GL.Vertex3(lengthMin, -widthMax, 0);
             GL.Vertex3(lengthMax, -widthMax, 0);
             
             //Leva strana
-            GL.Normal3(0, 0, 1);
+            GL.Normal3(0.0, 0.0, -1.0);
             GL.Vertex3(lengthMin, widthMax, 0);
             GL.Vertex3(lengthMin, widthMin, 0);
             GL.Vertex3(-lengthMin, widthMin, 0);
             GL.Vertex3(-lengthMin, widthMax, 0);
 
             //zadnja strana
-            GL.Normal3(0, 0, 1);
+            GL.Normal3(0.0, 0.0, -1.0);
             GL.Vertex3(-lengthMax, widthMax, 0);
             GL.Vertex3(-lengthMin, widthMax, 0);
             GL.Vertex3(-lengthMin, -widthMax, 0);
             GL.Vertex3(-lengthMax, -widthMax, 0);
 
             //desna strana 
-            GL.Normal3(0, 0, 1);
+            GL.Normal3(0.0, 0.0, -1.0);
             GL.Vertex3(-lengthMin, -widthMax, 0);
             GL.Vertex3(-lengthMin, -widthMin, 0);
             GL.Vertex3(lengthMin, -widthMin, 0);
@@ -139,28 +137,28 @@ namespace ValreNex
 
             //gore
             //prednja strana
-            GL.Normal3(0, 0, 1);
+            GL.Normal3(0.0, 0.0, 1.0);
             GL.Vertex3(lengthMax, widthMax, height);
             GL.Vertex3(lengthMin, widthMax, height);
             GL.Vertex3(lengthMin, -widthMax, height);
             GL.Vertex3(lengthMax, -widthMax, height);
 
             //Leva strana
-            GL.Normal3(0, 0, 1);
+            GL.Normal3(0.0, 0.0, 1.0);
             GL.Vertex3(lengthMin, widthMax, height);
             GL.Vertex3(lengthMin, widthMin, height);
             GL.Vertex3(-lengthMin, widthMin, height);
             GL.Vertex3(-lengthMin, widthMax, height);
 
             //zadnja strana
-            GL.Normal3(0, 0, 1);
+            GL.Normal3(0.0, 0.0, 1.0);
             GL.Vertex3(-lengthMax, widthMax, height);
             GL.Vertex3(-lengthMin, widthMax, height);
             GL.Vertex3(-lengthMin, -widthMax, height);
             GL.Vertex3(-lengthMax, -widthMax, height);
 
             //desna strana 
-            GL.Normal3(0, 0, 1);
+            GL.Normal3(0.0, 0.0, 1.0);
             GL.Vertex3(-lengthMin, -widthMax, height);
             GL.Vertex3(-lengthMin, -widthMin, height);
             GL.Vertex3(lengthMin, -widthMin, height);

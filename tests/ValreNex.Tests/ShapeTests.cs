@@ -150,6 +150,7 @@ namespace ValreNex.Tests
             var polygons = Polygons(new MACube(30, 20, 10).Draw);
             AssertBox(Points(polygons), new Vector3(-30, -20, 0), new Vector3(30, 20, 10));
             AssertArea(2 * (60 * 40 + 60 * 10 + 40 * 10), polygons, 0.001);
+            AssertLitFromOutside(new MACube(30, 20, 10).Draw, v => v - new Vector3(0, 0, 5));
 
             AssertBox(Points(Polygons(new MACube().Draw)), new Vector3(-60, -40, 0), new Vector3(60, 40, 50));
         }
