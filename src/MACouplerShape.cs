@@ -79,21 +79,21 @@ namespace ValreNex
             GL.Vertex3(0 - (length2 * (Math.Sin(alpha))), (length2 * (Math.Cos(alpha))), 0);
             GL.End();
             GL.Begin(PrimitiveType.Quads);
-            GL.Normal3(0.0, 1.0, 1.0);
+            GL.Normal3(1.0, 0.0, 0.0);
             GL.Vertex3(0, length1, width / 2.0);
             GL.Vertex3(0, length1, 0 - width / 2.0);
             GL.Vertex3(0, 0, 0 - width / 2.0);
             GL.Vertex3(0, 0, width / 2.0);
             GL.End();
             GL.Begin(PrimitiveType.Quads);
-            GL.Normal3(1.0, 0.0, 1.0);
+            GL.Normal3((length2 * Math.Cos(alpha) - length1) / length3, length2 * Math.Sin(alpha) / length3, 0.0);
             GL.Vertex3(0, length1, width / 2.0);
             GL.Vertex3(0, length1, 0 - width / 2.0);
             GL.Vertex3(0 - (length2 * (Math.Sin(alpha))), (length2 * (Math.Cos(alpha))), 0 - width / 2.0);
             GL.Vertex3(0 - (length2 * (Math.Sin(alpha))), (length2 * (Math.Cos(alpha))), width / 2.0);
             GL.End();
             GL.Begin(PrimitiveType.Quads);
-            GL.Normal3(1.0, 1.0, 0.0);
+            GL.Normal3(0 - Math.Cos(alpha), 0 - Math.Sin(alpha), 0.0);
             GL.Vertex3(0 - (length2 * (Math.Sin(alpha))), (length2 * (Math.Cos(alpha))), width / 2.0);
             GL.Vertex3(0 - (length2 * (Math.Sin(alpha))), (length2 * (Math.Cos(alpha))), 0 - width / 2.0);
             GL.Vertex3(0, 0, 0 - width / 2.0);
@@ -113,7 +113,7 @@ namespace ValreNex
             for (int i = 0; i < 360; i++)
             {
                 double theta = (i * 3.1416) / 180.0;
-                GL.Normal3(0.0, 0.0, 1.0);
+                GL.Normal3(0.0, 1.0, 0.0);
                 GL.Vertex3((Math.Cos(theta) * 4), width / 2, Math.Sin(theta) * 4);
             }
             GL.End();

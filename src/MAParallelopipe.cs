@@ -37,16 +37,15 @@ namespace ValreNex
         public override void Draw()
         {
             GL.Begin(PrimitiveType.Quads);
-            // Normals are fixed values rather than computed from the corners, so lighting does not
-            // follow the actual face orientation.
-            GL.Normal3(1.0f, 1.0f, 1.0f);
+            // Top and bottom face along +Z and -Z. Each side wall takes the normal of its edge,
+            // which points outwards when the corners run counter-clockwise.
+            GL.Normal3(0.0f, 0.0f, 1.0f);
             GL.Vertex3(x1, y1, H);
             GL.Vertex3(x2, y2, H);
             GL.Vertex3(x3, y3, H);
             GL.Vertex3(x4, y4, H);
 
-            // This normal stays in effect for the bottom face and all four side walls.
-            GL.Normal3(-1.0f, 1.0f, 1.0f);
+            GL.Normal3(0.0f, 0.0f, -1.0f);
             GL.Vertex3(x1, y1, 0.0);
             GL.Vertex3(x2, y2, 0.0);
             GL.Vertex3(x3, y3, 0.0);
@@ -54,21 +53,25 @@ namespace ValreNex
 
             // Each side wall joins corner k to k + 1 and wraps 4 to 1, so the corner order sets
             // the wall layout.
+            GL.Normal3(new Vector3d(y2 - y1, x1 - x2, 0.0).Normalized());
             GL.Vertex3(x1, y1, 0.0);
             GL.Vertex3(x2, y2, 0.0);
             GL.Vertex3(x2, y2, H);
             GL.Vertex3(x1, y1, H);
 
+            GL.Normal3(new Vector3d(y3 - y2, x2 - x3, 0.0).Normalized());
             GL.Vertex3(x2, y2, 0.0);
             GL.Vertex3(x3, y3, 0.0);
             GL.Vertex3(x3, y3, H);
             GL.Vertex3(x2, y2, H);
 
+            GL.Normal3(new Vector3d(y4 - y3, x3 - x4, 0.0).Normalized());
             GL.Vertex3(x3, y3, 0.0);
             GL.Vertex3(x4, y4, 0.0);
             GL.Vertex3(x4, y4, H);
             GL.Vertex3(x3, y3, H);
 
+            GL.Normal3(new Vector3d(y1 - y4, x4 - x1, 0.0).Normalized());
             GL.Vertex3(x4, y4, 0.0);
             GL.Vertex3(x1, y1, 0.0);
             GL.Vertex3(x1, y1, H);

@@ -87,9 +87,8 @@ namespace ValreNex
 
             foreach (var x in indices)
             {
-                // All side vertices share one normal along the cylinder axis rather than pointing
-                // outwards.
-                GL.Normal3(0.0, 1.0, 0.0);
+                // Each side vertex takes the radial normal of its point on the ring.
+                GL.Normal3(vertices[x].X / radius, 0.0, vertices[x].Z / radius);
                 GL.Vertex3(vertices[x]);
             }
             GL.End();
@@ -103,7 +102,7 @@ namespace ValreNex
                 for (int i = 0; i < 360; i++)
                 {
                     double rad = i * 3.1416 / 180d;
-                    GL.Normal3(0.0, 0.0, -1.0);
+                    GL.Normal3(0.0, -1.0, 0.0);
                     // The negated sine reverses the winding of the bottom cap so it faces the
                     // other way from the top cap.
                     GL.Vertex3(Math.Cos(rad) * radius, -0.55*height, -Math.Sin(rad) * (radius));
@@ -121,7 +120,7 @@ namespace ValreNex
                 for (int i = 0; i < 360; i++)
                 {
                     double rad = i * 3.1416 / 180d;
-                    GL.Normal3(0.0, 0.0, 1.0);
+                    GL.Normal3(0.0, 1.0, 0.0);
                     GL.Vertex3(Math.Cos(rad) * radius, (height * (0.55)), Math.Sin(rad) * (radius));
                 }
             }
