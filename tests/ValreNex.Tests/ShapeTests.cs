@@ -79,7 +79,7 @@ namespace ValreNex.Tests
                 GL.Disable(EnableCap.Light0);
                 GL.Disable(EnableCap.Lighting);
             });
-            Assert.All(polygons.Where(p => p.Points.Length == 3), p =>
+            Assert.All(polygons, p =>
             {
                 var normal = Vector3.Cross(p.Points[1] - p.Points[0], p.Points[2] - p.Points[0]).Normalized();
                 normal *= Math.Sign(Vector3.Dot(normal, outside((p.Points[0] + p.Points[1] + p.Points[2]) / 3)));
@@ -221,7 +221,8 @@ namespace ValreNex.Tests
         [Fact]
         public void LinkBarRunsAlongYWithRoundEnds()
         {
-            var points = Points(GLWindow.Feedback(new MALinkShape(50).Draw));
+            var primitives = GLWindow.Feedback(new MALinkShape(50).Draw);
+            var points = Points(primitives);
 
             AssertBox(points, new Vector3(-8, -8, -5), new Vector3(8, 58, 5));
             // Every vertex lies on a face at z = ±5, on an end circle of radius 8 around a pin.
@@ -229,7 +230,7 @@ namespace ValreNex.Tests
                 && (Near(8, RadiusXY(v)) || Near(8, RadiusXY(v - 50 * Vector3.UnitY)))));
             // The box's six faces, the two round walls around the pins and their four end discs.
             AssertArea(2 * (16 * 50 + 16 * 10 + 10 * 50) + 2 * 2 * Math.PI * 8 * 10 + 4 * Math.PI * 8 * 8,
-                Polygons(new MALinkShape(50).Draw), 0.02);
+                primitives.Where(p => p.Token == FeedBackToken.PolygonToken), 0.02);
         }
 
         [Fact]
