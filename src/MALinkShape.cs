@@ -109,9 +109,9 @@ namespace ValreNex
             for (int ix = 0; ix < n - 1; ix++)
             {
                 indices.Add(ix);
-                indices.Add(ix + (n));
-                indices.Add(ix + (n + 1));
-                indices.Add(ix + (n + 1));
+                indices.Add(ix + n);
+                indices.Add(ix + n + 1);
+                indices.Add(ix + n + 1);
                 indices.Add(ix + 1);
                 indices.Add(ix);
             }
@@ -145,7 +145,7 @@ namespace ValreNex
             {
                 double theta = (i * 3.1416) / 180.0;
 
-                GL.Vertex3(Math.Cos(theta) * (8), -Math.Sin(theta) * (8), 0);
+                GL.Vertex3(Math.Cos(theta) * 8, -Math.Sin(theta) * 8, 0);
             }
             GL.End();
             GL.Translate(0, length, 0);
@@ -154,7 +154,7 @@ namespace ValreNex
             {
                 double theta = (i * 3.1416) / 180.0;
 
-                GL.Vertex3(Math.Cos(theta) * (8), -Math.Sin(theta) * (8), 0);
+                GL.Vertex3(Math.Cos(theta) * 8, -Math.Sin(theta) * 8, 0);
             }
             GL.End();
 
@@ -165,7 +165,7 @@ namespace ValreNex
             {
                 double theta = (i * 3.1416) / 180.0;
 
-                GL.Vertex3(Math.Cos(theta) * (8), -Math.Sin(theta) * (8), 0);
+                GL.Vertex3(Math.Cos(theta) * 8, -Math.Sin(theta) * 8, 0);
             }
             GL.End();
 
@@ -175,7 +175,7 @@ namespace ValreNex
             {
                 double theta = (i * 3.1416) / 180.0;
 
-                GL.Vertex3(Math.Cos(theta) * (8), -Math.Sin(theta) * (8), 0);
+                GL.Vertex3(Math.Cos(theta) * 8, -Math.Sin(theta) * 8, 0);
             }
             GL.End();
             // Restores the matrix pushed at the start of Draw.

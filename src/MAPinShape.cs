@@ -105,7 +105,7 @@ namespace ValreNex
                     GL.Normal3(0.0, -1.0, 0.0);
                     // The negated sine reverses the winding of the bottom cap so it faces the
                     // other way from the top cap.
-                    GL.Vertex3(Math.Cos(rad) * radius, -0.55*height, -Math.Sin(rad) * (radius));
+                    GL.Vertex3(Math.Cos(rad) * radius, -0.55*height, -Math.Sin(rad) * radius);
                 }
             }
             GL.End();
@@ -121,7 +121,7 @@ namespace ValreNex
                 {
                     double rad = i * 3.1416 / 180d;
                     GL.Normal3(0.0, 1.0, 0.0);
-                    GL.Vertex3(Math.Cos(rad) * radius, (height * (0.55)), Math.Sin(rad) * (radius));
+                    GL.Vertex3(Math.Cos(rad) * radius, height * 0.55, Math.Sin(rad) * radius);
                 }
             }
             GL.End();
