@@ -23,9 +23,9 @@ namespace ValreNex
 
             // Example: 32 rings with angle phi/31 * 2 pi, so the last ring repeats the first at 2
             // pi. That closes the tube without wrapping indices.
-            for (double phi = 0.0; phi < 32.0; phi++)
+            for (double phi = 0.0; phi < slices; phi++)
             {
-                double angle = (phi / 31.0) * 2.0 * Math.PI;
+                double angle = (phi / (slices - 1)) * 2.0 * Math.PI;
                 double xunitC = Math.Cos(angle);
                 double yunitC = Math.Sin(angle);
                 float xinnerC = (float)(innerRadius * xunitC);
@@ -45,7 +45,7 @@ namespace ValreNex
             indices = new List<int>();
             // The loop stops at 31 rings, so i + 7 reaches at most 127, the last vertex of ring
             // 31.
-            for (int i = 0; i < 4 * 31; i += 4)
+            for (int i = 0; i < 4 * (slices - 1); i += 4)
             {
                 // Six indices per quad, joining this ring to the next: inner wall, top face, outer
                 // wall, bottom face.
