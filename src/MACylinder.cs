@@ -112,7 +112,6 @@ namespace ValreNex
                     GL.Vertex3(tempVertex[0]);
                     GL.Vertex3(tempVertex[1]);
                     GL.Vertex3(tempVertex[2]);
-                    x = 0;
                 }
             }
             GL.End();
